@@ -30,8 +30,8 @@ namespace Globalization
             holidays.Add(new Holiday(HolidayType.Persian, 3, 15, "قیام پانزده خرداد"));
             holidays.Add(new Holiday(HolidayType.Persian, 11, 22, "پیروزی انقلاب اسلامی"));
             holidays.Add(new Holiday(HolidayType.Persian, 12, 29, "ملی شدن صنعت نفت"));
-            holidays.Add(new Holiday(HolidayType.Hijri, 1, 9, "عاشورای حسینی"));
-            holidays.Add(new Holiday(HolidayType.Hijri, 1, 10, "تاسوعای حسینی"));
+            holidays.Add(new Holiday(HolidayType.Hijri, 1, 9, "تاسوعای حسینی"));
+            holidays.Add(new Holiday(HolidayType.Hijri, 1, 10, "عاشورای حسینی"));
             holidays.Add(new Holiday(HolidayType.Hijri, 2, 20, "اربعین حسینی"));
             holidays.Add(new Holiday(HolidayType.Hijri, 2, 28, "رحلت پیامبر اکرم و امام حسن مجتبی"));
             holidays.Add(new Holiday(HolidayType.Hijri, 2, 29, "شهادت امام رضا"));
