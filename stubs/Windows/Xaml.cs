@@ -181,10 +181,7 @@ namespace Windows.UI.Xaml
             Console.WriteLine("[tile] " + string.Join(" | ", tile.Where(t => t != "")));
         }
     }
-}
 
-namespace Windows.UI.Xaml
-{
     public class UIElement
     {
         public UIElement Parent { get; internal set; }
