@@ -73,6 +73,7 @@ namespace JalaliCalendar.Tests
             values["HijriAdjustment"] = 1;
             var screen = Start("charm", "open Options");
             Assert.Contains("Holidays: Off", screen);
+            Assert.Contains("(x) 1", screen);
             Assert.Equal(screen.IndexOf("(x) 1"), screen.LastIndexOf("(x)"));
 
             screen = Start("charm", "open Options", "toggle", "check -1", "click", "open About", "click");
