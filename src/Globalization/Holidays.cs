@@ -64,35 +64,4 @@ namespace Globalization
             return myInstance.holidays;
         }
     }
-
-    static class Environment
-    {
-        /// <summary>
-        /// Each overload returns only the text of its first argument; the other arguments are
-        /// ignored.
-        /// </summary>
-        public static string GetResourceString(object input)
-        {
-            return input.ToString();
-        }
-        public static string GetResourceString(object input, object input2)
-        {
-            return input.ToString();
-        }
-        public static string GetResourceString(object input, object input2, object input3)
-        {
-            return input.ToString();
-        }
-    }
-
-    /// <summary>
-    /// Both members are empty strings and stand apart from the framework culture type.
-    /// </summary>
-    static class CultureInfo
-    {
-        public static string InvariantCulture = "";
-        public static string CurrentCulture = "";
-    }
-
-    
 }
