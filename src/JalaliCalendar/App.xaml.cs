@@ -41,13 +41,13 @@ namespace JalaliCalendar
             uint freshnessTime = 15;
             // The second argument is false, so the trigger keeps firing after each run instead of
             // running once.
-            MaintenanceTrigger hourlyTrigger = new MaintenanceTrigger(freshnessTime, false);
+            MaintenanceTrigger maintenanceTrigger = new MaintenanceTrigger(freshnessTime, false);
 
             // The entry point string must match the namespace and class of the task exactly, or
             // the task fails to activate when the trigger fires.
             RegisterBackgroundTask("Tasks.DateConvertorBackgroundTask",
                                     "JalaliCalendarDateConvertor",
-                                    hourlyTrigger,
+                                    maintenanceTrigger,
                                     null);
         }
 
