@@ -91,9 +91,7 @@ namespace JalaliCalendar
 
             // Registration always happens, even when an old copy was just removed; the returned
             // registration is the only one with this name.
-            BackgroundTaskRegistration task = builder.Register();
-
-            return task;
+            return builder.Register();
         }
 
         /// <summary>
