@@ -33,7 +33,7 @@ namespace JalaliCalendar
             // way.
             if (Parent.GetType() == typeof (Popup))
                 ((Popup)Parent).IsOpen = false;
-            Windows.UI.ApplicationSettings.SettingsPane.Show();
+            SettingsPane.Show();
         }
 
         private void ShowHolidaysChanged(object sender, RoutedEventArgs e)
